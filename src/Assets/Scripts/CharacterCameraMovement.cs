@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class CharacterCameraMovement : MonoBehaviour
+{
+
+    Vector3 firstPerson = new Vector3(0, (float)0.75,  (float)-1.5);
+    Vector3 thirdPerson = new Vector3(0, (float)0.75, (float)0.33);
+    bool firstPersonBool;
+    public GameObject gameCamera;
+    public Camera myCamera;
+    // Start is called before the first frame update
+    void Start()
+    {
+        firstPersonBool = true;
+        gameCamera.transform.localPosition = firstPerson;
+        myCamera.fieldOfView = 80;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        //if this button is pressed
+        if (Input.GetKeyDown(KeyCode.X))
+        {
+            //play the following actions
+            if (firstPersonBool)
+            {
+                firstPersonBool = false;
+                gameCamera.transform.localPosition = thirdPerson;
+                myCamera.fieldOfView = 65;
+            }
+            else
+            {
+                firstPersonBool = true;
+                gameCamera.transform.localPosition = firstPerson;
+                myCamera.fieldOfView = 80;
+            }
+        }
+
+    }
+}
