@@ -599,7 +599,7 @@ public class NetCreateScript : MonoBehaviour
                         PeakBar.GetComponentsInChildren<HingeJoint>()[0].anchor = new Vector3(-0.5f, 0, 0);
                         PeakBar.GetComponentsInChildren<HingeJoint>()[1].anchor = new Vector3(0, -0.9f, 0);
                         JointsList[1].connectedBody = PeakBar.GetComponentsInChildren<Rigidbody>()[1];
-                        JointsList[1].anchor = new Vector3(0, -0.9f * scale, 0);
+                        JointsList[1].anchor = new Vector3(0, 0.9f * scale, 0);
                     }
                     else
                     {
@@ -616,7 +616,7 @@ public class NetCreateScript : MonoBehaviour
                         PeakBar.GetComponentsInChildren<HingeJoint>()[0].anchor = new Vector3(-0.5f, 0, 0);
                         PeakBar.GetComponentsInChildren<HingeJoint>()[1].anchor = new Vector3(0, -0.9f, 0);
                         JointsList[4].connectedBody = PeakBar.GetComponentsInChildren<Rigidbody>()[1];
-                        JointsList[4].anchor = new Vector3(0, 0.9f * scale, 0);
+                        JointsList[4].anchor = new Vector3(0, -0.9f * scale, 0);
                     }
                     else
                     {
