@@ -54,9 +54,14 @@ public class JobTests
     public void StartBuildsTheRopeNetInItsMode(string mode, int barriers, string firstThreadBottom, string lastThreadBottom, string inner)
     {
         Example example = Example.Build(mode.Split(' ').Concat(new[] { "x_long=2", "y_long=3", "scale=2", "elastic=7" }).ToArray());
+        // A rope segment that was already in the scene is not part of the net.
+        GameObject placed = new GameObject("Placed") { tag = "MiddleThread" };
+        HingeJoint placedJoint = placed.AddComponent<HingeJoint>();
         example.Start();
         NetCreateScript net = example.net;
         Assert.Equal(3 * 3 + 4 * 2, net.RopeSegments.Length);
+        Assert.DoesNotContain(placed, net.RopeSegments);
+        Assert.False(placedJoint.useSpring);
         Assert.All(net.RopeSegments, seg =>
         {
             Assert.Equal(new Vector3(0.2f, 2, 0.2f), seg.transform.localScale);

@@ -16,6 +16,7 @@ public class NetCreateScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        RopeSegments = new GameObject[(x_long + 1) * y_long + (y_long + 1) * x_long];
         for (int i = 0; i <= x_long; i++)
         {
             for (int j = 0; j < y_long; j++)
@@ -23,6 +24,7 @@ public class NetCreateScript : MonoBehaviour
                 GameObject seg = Instantiate(RopeSegment, new Vector3(i * 2 * scale, j * 2 * scale, 0), new Quaternion(0, 0, 0, 0));
                 seg.GetComponent<Transform>().localScale = new Vector3(0.1f * scale, scale, 0.1f * scale);
                 seg.GetComponent<Transform>().parent = Parent.transform;
+                RopeSegments[i * y_long + j] = seg;
             }
 
         }
@@ -33,10 +35,10 @@ public class NetCreateScript : MonoBehaviour
                 GameObject seg = Instantiate(RopeSegment, new Vector3((j * 2 + 1) * scale, (i * 2 - 1) * scale, 0), new Quaternion(0.5f, 0.5f, -0.5f, 0.5f));
                 seg.GetComponent<Transform>().localScale = new Vector3(0.1f * scale, scale, 0.1f * scale);
                 seg.GetComponent<Transform>().parent = Parent.transform;
+                RopeSegments[y_long * (x_long + 1) + i * x_long + j] = seg;
             }
         }
 
-        RopeSegments = GameObject.FindGameObjectsWithTag("MiddleThread");
         foreach (GameObject rope in RopeSegments)
         {
             HingeJoint[] JointsList = rope.GetComponents<HingeJoint>();
