@@ -3,8 +3,8 @@ using UnityEngine;
 public class CharacterCameraMovement : MonoBehaviour
 {
 
-    Vector3 firstPerson = new Vector3(0, (float)0.75,  (float)-1.5);
-    Vector3 thirdPerson = new Vector3(0, (float)0.75, (float)0.33);
+    Vector3 firstPerson = new Vector3(0, 0.75f, -1.5f);
+    Vector3 thirdPerson = new Vector3(0, 0.75f, 0.33f);
     bool firstPersonBool;
     public GameObject gameCamera;
     public Camera myCamera;
