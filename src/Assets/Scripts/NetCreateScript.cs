@@ -42,16 +42,16 @@ public class NetCreateScript : MonoBehaviour
         foreach (GameObject rope in RopeSegments)
         {
             HingeJoint[] JointsList = rope.GetComponents<HingeJoint>();
-            foreach (HingeJoint ForSpring in JointsList)
+            foreach (HingeJoint joint in JointsList)
             {
                 JointSpring spring;
-                spring = ForSpring.spring;
+                spring = joint.spring;
                 spring.spring = elastic;
-                ForSpring.spring = spring;
-                ForSpring.useSpring = true;
-                Vector3 anchor = ForSpring.anchor;
+                joint.spring = spring;
+                joint.useSpring = true;
+                Vector3 anchor = joint.anchor;
                 anchor.y = anchor.y * -1;
-                ForSpring.anchor = anchor;
+                joint.anchor = anchor;
             }
         }
         Barriers = GameObject.FindGameObjectsWithTag("Barrier");
